@@ -49,8 +49,9 @@ public class LateralProfileControl : Control
         if (loc.Count < 2)
         {
             using var fw = new Font(FontFamily.GenericMonospace, 9f);
+            using var bw = new SolidBrush(Color.FromArgb(100, 116, 139));
             GaugeVisual.DesenharTextoCentralizado(g, "aguardando amostras de localizador (LOC)...", fw,
-                new SolidBrush(Color.FromArgb(100, 116, 139)), new PointF(Width / 2f, Height / 2f));
+                bw, new PointF(Width / 2f, Height / 2f));
             return;
         }
 
