@@ -63,7 +63,7 @@ public class LateralProfileControl : Control
         double X(double dme) => 5 + (1 - dme / Math.Max(0.01, dmeMax)) * (Width - 10);
         // A CdiRaw of ±127 is full deflection and anything beyond it is clamped. With Height 150,
         // a CdiRaw of 127 gives y=5 at the top.
-        double Y(double cdiRaw) => Height / 2f - (float)Math.Max(-1, Math.Min(1, cdiRaw / 127.0)) * (Height / 2f - 5);
+        double Y(double cdiRaw) => Height / 2f - Math.Max(-1, Math.Min(1, cdiRaw / 127.0)) * (Height / 2f - 5);
 
         // referencia do LOC alinhado (eixo horizontal)
         using var eixo = new Pen(Color.FromArgb(250, 205, 21), 1.5f) { DashPattern = new float[] { 4, 4 } };
